@@ -16,7 +16,7 @@ public class DefenceUI : MonoBehaviour {
 
 	public void DevenceARA ()
 	{
-		Varibles.ClickDefence = Varibles.ClickDefence + 1f;
+		Varibles.ClickDefence = Varibles.ClickDefence + 1;
 	}
 
 	public void PickLeft ()

@@ -257,7 +257,7 @@ public class UI_mainmenu : MonoBehaviour
         // Defaults come first so that a first run, or a failed read, still leaves a level for
         // Continue and a sensitivity value.
         VariblesGlobal.DataLevel = "PreHospital";
-        VariblesGlobal.DataSensitivity = "0.6";
+        VariblesGlobal.DataSensitivity = 0.6f.ToString();
         VariblesGlobal.Sensitivity = Single.Parse(VariblesGlobal.DataSensitivity);
 
         // Any read or parse failure is swallowed. Values assigned before the failure stay, so a
