@@ -499,15 +499,13 @@ public class ZombieUpThree2 : MonoBehaviour{
        }
 	}
 	
-   /// <summary>
-   /// The "isAttack" bool is never cleared here.
-   /// </summary>
    private void SetAnimate(string AnimT){
         if(AnimT2 != AnimT){
          AnimT2 = AnimT;
          anim.SetBool("isDie", false);
 		 anim.SetBool("isWalking", false);
 		 anim.SetBool("isUp", false);
+		 anim.SetBool("isAttack", false);
          anim.SetBool(AnimT, true);
         } 
     }
@@ -638,7 +636,7 @@ public class DoorTwoA6 : MonoBehaviour
             }else{
                // This uses the first text channel and blocks control, unlike the A5 door, which
                // uses the V2 channel.
-               PlayerText.PrintText = "Найдите ключ."; PlayerText.PrintTime = 50; PlayerText.NoBlockControll = false;
+               PlayerText.PrintText = VariblesGlobalText.hospital_5; PlayerText.PrintTime = 50; PlayerText.NoBlockControll = false;
             }
         };
     }
@@ -703,7 +701,7 @@ public class KeyTwoA1 : MonoBehaviour {
    void OnMouseEnter() {
 		
 		    if(Vector3.Distance(MePlayer.transform.position, transform.position) < 3 ){
-			PlayerText.PrintTextV2 = VariblesGlobalText.hospital_5; PlayerText.PrintTimeV2 = 7;
+			PlayerText.PrintTextV2 = VariblesGlobalText.hospital_6; PlayerText.PrintTimeV2 = 7;
 			VariblesTwo.KeyA1kyxnya = true;
 			gameObject.SetActive(false);
 			}

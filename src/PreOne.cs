@@ -18,6 +18,7 @@ public class PreOne : MonoBehaviour {
 
 	void Start ()
 	{
+		VariblesGlobal.ShowADSclosed = false;
 		VariblesGlobal.DataLevel = "Pre" + LoadSceneNameTT;
 		var writer = QuickSaveWriter.Create("save.txt");
 		writer.Write("Key1", "Pre" + LoadSceneNameTT);
@@ -37,7 +38,6 @@ public class PreOne : MonoBehaviour {
 				VariblesGlobal.ShowADS = true;
 			}
 		}
-		// Checked every frame, so a ShowADSclosed flag already true loads the level at once.
 		if(VariblesGlobal.ShowADSclosed == true){
 			NextLevel ();
 		}

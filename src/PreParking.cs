@@ -17,6 +17,7 @@ public class PreParking : MonoBehaviour {
 
 	void Start ()
 	{
+		VariblesGlobal.ShowADSclosed = false;
 		VariblesGlobal.DataLevel = "Pre" + LoadSceneNameTT;
 		var writer = QuickSaveWriter.Create("save.txt");
 		writer.Write("Key1", "Pre" + LoadSceneNameTT);
@@ -36,7 +37,6 @@ public class PreParking : MonoBehaviour {
 				VariblesGlobal.ShowADS = true;
 			}
 		}
-		// A ShowADSclosed flag left true from an earlier screen loads straight away.
 		if(VariblesGlobal.ShowADSclosed == true){
 			NextLevel ();
 		}

@@ -23,6 +23,7 @@ public class PreThree : MonoBehaviour
 
     void Start()
     {
+	VariblesGlobal.ShowADSclosed = false;
 	VariblesGlobal.DataLevel = "Pre"+LoadSceneNameTT;
 	// Key1 stores the interlude, not the level, so Continue resumes here and shows this text and
 	// ad again. Key2 is rewritten with the current sensitivity because each commit writes both
@@ -46,8 +47,6 @@ public class PreThree : MonoBehaviour
 		}
 	}
 
-    	// Runs every frame, independent of the timer, so a closed flag that is already set moves
-    	// on to the next level at once.
     	if (VariblesGlobal.ShowADSclosed == true)
 	{
 		NextLevel();
@@ -77,6 +76,7 @@ public class PreTwo : MonoBehaviour
 
     void Start()
     {
+	VariblesGlobal.ShowADSclosed = false;
 	VariblesGlobal.DataLevel = "Pre"+LoadSceneNameTT;
 	CI.QuickSave.QuickSaveWriter.Create("save.txt").Write("Key1", "Pre"+LoadSceneNameTT).Write("Key2", VariblesGlobal.DataSensitivity).Commit();
 	TextC.GetComponent<Text>().text = VariblesGlobalText.comics_4;
