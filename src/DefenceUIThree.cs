@@ -49,6 +49,7 @@ public class DefenceUIThree : MonoBehaviour
     public void PickLeftAxe()
     {
         AxeClick = true;;
+        TimerAxe = 1f;
         VariblesParking.PickLeft = 1000;
     }
 

@@ -155,13 +155,13 @@ public abstract class GameTest : IDisposable
     protected void MovePlayer(float x, float y, float z) => Player.transform.position = new Vector3(x, y, z);
 
     /// <summary>
-    /// Puts the hand on the object and presses the hand button.
+    /// Puts the hand on the object and presses the hand button; a message shows by the next frame.
     /// </summary>
     protected void HandPick(Component target)
     {
         Hand.transform.position = target.transform.position;
         VariblesGlobal.ClickHandDrop = true;
-        Frames(1);
+        Frames(2);
     }
 
     protected static string Saved(string key)
