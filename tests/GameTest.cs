@@ -84,7 +84,37 @@ public abstract class GameTest : IDisposable
         gameObject.AddComponent<Animator>();
         gameObject.AddComponent<UnityEngine.AI.NavMeshAgent>();
         gameObject.AddComponent<Rigidbody>();
+        gameObject.AddComponent<Collider>();
+        gameObject.AddComponent<Renderer>();
         return gameObject.AddComponent<T>();
+    }
+
+    /// <summary>
+    /// The script on an object, with its public fields set as the scene file would: the player's
+    /// fields to the player, the camera's to the camera, and every other object, transform or
+    /// camera field to an object of its own, switched off until the script switches it on.
+    /// </summary>
+    protected T Placed<T>(float x = 0, float y = 0, float z = 0) where T : MonoBehaviour, new()
+    {
+        T script = Add<T>(null, x, y, z);
+        foreach (FieldInfo field in typeof(T).GetFields(BindingFlags.Public | BindingFlags.Instance).Where(f => f.GetValue(script) == null))
+        {
+            GameObject target = field.Name.StartsWith("Player") ? Player : Obj(field.Name);
+            target.SetActive(target == Player);
+            if (field.FieldType == typeof(GameObject))
+            {
+                field.SetValue(script, target);
+            }
+            else if (field.FieldType == typeof(Transform))
+            {
+                field.SetValue(script, target.transform);
+            }
+            else if (field.FieldType == typeof(Camera))
+            {
+                field.SetValue(script, Camera.GetComponent<Camera>());
+            }
+        }
+        return script;
     }
 
     /// <summary>
