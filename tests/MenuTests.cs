@@ -61,6 +61,17 @@ public class MenuTests : GameTest
         Assert.Equal("PreTwo", VariblesGlobal.LoadSceneName);
     }
 
+    [Fact]
+    public void MainMenu_OnARussianMachine_SavesTheDefaultInItsNumberFormat()
+    {
+        System.Globalization.CultureInfo.CurrentCulture = System.Globalization.CultureInfo.CurrentUICulture = System.Globalization.CultureInfo.GetCultureInfo("ru-RU");
+        Add<VariblesGlobalText>();
+        UI_mainmenu menu = MainMenu();
+        Assert.Equal("Начать", Label(menu.btnStartGame));
+        Assert.Equal("0,6", Saved("Key2"));
+        Assert.Equal(0.6f, VariblesGlobal.Sensitivity);
+    }
+
     private static UIsetups Settings()
     {
         UIsetups setups = Add<UIsetups>();
