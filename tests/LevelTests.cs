@@ -363,16 +363,11 @@ public class LevelTests : GameTest
     [Fact]
     public void Job13_Power_MainSwitchThenGrateSwitch_OpensGrate()
     {
-        ButTmain main = Add<ButTmain>("Main", 0, 0, 1);
-        foreach (string panel in new[] { "RED", "GREEN", "R1", "R2", "R3", "R4", "G1", "G2", "G3", "G4" })
-        {
-            typeof(ButTmain).GetField(panel).SetValue(main, Obj(panel));
-        }
-        ButTm1 switch1 = Add<ButTm1>("Switch1", 0, 0, 2);
-        switch1.GREEN = Obj("Green1");
-        switch1.GREEN.SetActive(false);
+        ButTmain main = Placed<ButTmain>(0, 0, 1);
+        ButTm1 switch1 = Placed<ButTm1>(0, 0, 2);
         DoorTreshetka1 grate = Add<DoorTreshetka1>();
         Frames(1);
+        Assert.True(main.RED.activeSelf);
         Tap(switch1);
         Frames(1);
         Assert.Equal("No electricity.", Shown);
@@ -390,13 +385,8 @@ public class LevelTests : GameTest
     [Fact]
     public void Power_ResetCutsPowerAndClosesGrates_TwoSwitchesOpenLevelTwo()
     {
-        ButTmain main = Add<ButTmain>("Main", 0, 0, 1);
-        foreach (string panel in new[] { "RED", "GREEN", "R1", "R2", "R3", "R4", "G1", "G2", "G3", "G4" })
-        {
-            typeof(ButTmain).GetField(panel).SetValue(main, Obj(panel));
-        }
-        ButTm4all all = Add<ButTm4all>("All", 0, 0, 2);
-        all.GREEN = Obj("GreenAll");
+        ButTmain main = Placed<ButTmain>(0, 0, 1);
+        ButTm4all all = Placed<ButTm4all>(0, 0, 2);
         DoorTreshetka2 grate2 = Add<DoorTreshetka2>();
         DoorTreshetka3 grate3 = Add<DoorTreshetka3>();
         Frames(1);
@@ -416,15 +406,11 @@ public class LevelTests : GameTest
         Assert.True(main.RED.activeSelf);
         Assert.InRange(grate3.transform.eulerAngles.y, 0, 1);
 
-        Electrical1 first = Add<Electrical1>("Electrical1", 0, 0, 1);
-        Electrical2 second = Add<Electrical2>("Electrical2", 0, 0, 30);
-        foreach (MonoBehaviour box in new MonoBehaviour[] { first, second })
-        {
-            foreach (string field in new[] { "RED", "GREEN", "CloseDoors", "GirlMonster1" })
-            {
-                box.GetType().GetField(field).SetValue(box, Obj(field));
-            }
-        }
+        Electrical1 first = Placed<Electrical1>(0, 0, 1);
+        Electrical2 second = Placed<Electrical2>(0, 0, 30);
+        first.CloseDoors = second.CloseDoors;
+        first.CloseDoors.SetActive(true);
+        second.GirlMonster1.SetActive(true);
         Frames(1);
         Tap(first);
         Assert.True(first.CloseDoors.activeSelf);

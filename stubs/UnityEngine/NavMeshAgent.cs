@@ -9,9 +9,8 @@ namespace UnityEngine.AI
         public float speed = 3.5f;
         public bool isStopped;
 
-        public bool hasPath { get; private set; }
-
-        public Vector3 destination { get; private set; }
+        private bool hasPath;
+        private Vector3 destination;
 
         public bool SetDestination(Vector3 target)
         {

@@ -43,11 +43,6 @@ namespace UnityEngine
                 DestroyTree(child.gameObject);
             }
         }
-
-        public override string ToString()
-        {
-            return name;
-        }
     }
 
     public class Component : Object
