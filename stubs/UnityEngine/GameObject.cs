@@ -64,13 +64,9 @@ namespace UnityEngine
         public T GetComponentInChildren<T>()
         {
             T found = GetComponent<T>();
-            foreach (Transform child in transform.children)
+            for (int i = 0; found == null && i < transform.children.Count; i++)
             {
-                if (found != null)
-                {
-                    break;
-                }
-                found = child.gameObject.GetComponentInChildren<T>();
+                found = transform.children[i].gameObject.GetComponentInChildren<T>();
             }
             return found;
         }
