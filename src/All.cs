@@ -104,7 +104,7 @@ public class ZombieReshetkaT3_3 : MonoBehaviour{
 		        // The player wins with more than one tap on each pick button. ElectroshokerClick
 		        // sets both counters to 1000, which passes. ElectrKey4all being true always sends
 		        // the player to ResetT.
-		        if(VariblesParking.PickLeft > 1 && VariblesParking.PickRight > 1 && VariblessTree.ElectrKey4all == false){State = 3;} else{ResetT();}
+		        if(VariblesParking.PickLeft > 1 && VariblesParking.PickRight > 1 && VariblessTree.ElectrKey4all == false){State = 3;} else{ResetT();} VariblesParking.PickLeft = 0; VariblesParking.PickRight = 0;
 		   } else{TimerAttack++;}
 		
 	}
@@ -227,7 +227,7 @@ public class ZombieThreeLast : MonoBehaviour{
 		   
 		   // The fight ends after 101 frames of attack.
 		   if(TimerAttack > 100){
-		        if(VariblesParking.PickLeft > 1 && VariblesParking.PickRight > 1 && VariblessTree.ElectrKey4all == false){State = 3;} else{ResetT();}
+		        if(VariblesParking.PickLeft > 1 && VariblesParking.PickRight > 1 && VariblessTree.ElectrKey4all == false){State = 3;} else{ResetT();} VariblesParking.PickLeft = 0; VariblesParking.PickRight = 0;
 		   } else{TimerAttack++;}
 		
 	}
@@ -397,7 +397,7 @@ public class ZombieUpThree1 : MonoBehaviour{
 	/// try to walk back from the old spot.
 	/// </summary>
 	void TeleporteT(Vector3 PosTeleport){
-	    navMeshAgent.isStopped = true; navMeshAgent.ResetPath (); navMeshAgent.Warp(PosTeleport); navMeshAgent.SetDestination(PosTeleport);
+	    navMeshAgent.isStopped = true; navMeshAgent.ResetPath (); navMeshAgent.Warp(PosTeleport); navMeshAgent.isStopped = false; navMeshAgent.SetDestination(PosTeleport);
         transform.position = PosTeleport;
 	}
 		
@@ -511,7 +511,7 @@ public class ZombieUpThree2 : MonoBehaviour{
     }
 	
 	void TeleporteT(Vector3 PosTeleport){
-	    navMeshAgent.isStopped = true; navMeshAgent.ResetPath (); navMeshAgent.Warp(PosTeleport); navMeshAgent.SetDestination(PosTeleport);
+	    navMeshAgent.isStopped = true; navMeshAgent.ResetPath (); navMeshAgent.Warp(PosTeleport); navMeshAgent.isStopped = false; navMeshAgent.SetDestination(PosTeleport);
         transform.position = PosTeleport;
 	}
 		

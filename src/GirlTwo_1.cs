@@ -110,6 +110,7 @@ public class GirlTwo_1 : MonoBehaviour {
 		navMeshAgent.isStopped = true;
 		navMeshAgent.ResetPath();
 		navMeshAgent.Warp (PosTeleport);
+		navMeshAgent.isStopped = false;
 		navMeshAgent.SetDestination (PosTeleport);
 		transform.position = PosTeleport;
 	}

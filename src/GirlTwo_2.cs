@@ -84,6 +84,7 @@ public class GirlTwo_2 : MonoBehaviour {
 		navMeshAgent.isStopped = true;
 		navMeshAgent.ResetPath();
 		navMeshAgent.Warp (PosTeleport);
+		navMeshAgent.isStopped = false;
 		navMeshAgent.SetDestination (PosTeleport);
 		transform.position = PosTeleport;
 	}

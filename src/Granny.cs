@@ -81,6 +81,7 @@ public class Granny : MonoBehaviour
             //след за игроком
             Vector3 direction = MePlayer.transform.position - transform.position;
             transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(direction), 0.1f);
+            navMeshAgent.isStopped = false;
             navMeshAgent.SetDestination(MePlayer.transform.position);
             // Within 2.3 units it stands still so it does not keep running in place against the
             // player.
@@ -139,6 +140,7 @@ public class Granny : MonoBehaviour
         // Warp moves the agent without pathing; resetting the path first keeps it from walking
         // back toward the old target.
         navMeshAgent.Warp(PosTeleport);
+        navMeshAgent.isStopped = false;
         navMeshAgent.SetDestination(PosTeleport);
         gameObject.transform.position = PosTeleport;
     }

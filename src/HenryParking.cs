@@ -82,7 +82,7 @@ public class HenryParking : MonoBehaviour
             {
                 if (Vector3.Distance(Player.position, transform.position) <= 2)
                 {
-                    // Warping onto its own position stops the agent and clears its path, so the
+                    // Warping onto its own position clears its path, so the
                     // monster stands still and the movement check below sees no motion and plays
                     // the attack.
                     TeleporteT(transform.position);
@@ -308,6 +308,7 @@ public class HenryParking : MonoBehaviour
         navMeshAgent.isStopped = true;
         navMeshAgent.ResetPath();
         navMeshAgent.Warp(PosTeleport);
+        navMeshAgent.isStopped = false;
         navMeshAgent.SetDestination(PosTeleport);
         transform.position = PosTeleport;
     }

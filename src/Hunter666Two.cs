@@ -134,6 +134,7 @@ public class Hunter666Two : MonoBehaviour {
 				navMeshAgent.isStopped = true;
 				navMeshAgent.ResetPath();
 				navMeshAgent.Warp (position);
+				navMeshAgent.isStopped = false;
 				navMeshAgent.SetDestination (position);
 			}
 			// Runs on both outcomes to restore controls and timers.

@@ -287,6 +287,7 @@ public class LarryMesh : MonoBehaviour {
 		navMeshAgent.isStopped = true;
 		navMeshAgent.ResetPath ();
 		navMeshAgent.Warp (PosTeleport);
+		navMeshAgent.isStopped = false;
 		navMeshAgent.SetDestination (PosTeleport);
 		this.transform.position = PosTeleport;
 	}

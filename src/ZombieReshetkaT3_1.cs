@@ -131,6 +131,8 @@ public class ZombieReshetkaT3_1 : MonoBehaviour
             {
                 ResetT();
             }
+            VariblesParking.PickLeft = 0;
+            VariblesParking.PickRight = 0;
         }
         else
         {

@@ -129,6 +129,8 @@ public class ZombieReshetkaT3_2 : MonoBehaviour
             {
                 ResetT();
             }
+            VariblesParking.PickLeft = 0;
+            VariblesParking.PickRight = 0;
         }
         else
         {

@@ -229,6 +229,7 @@ public class mrwhoparking : MonoBehaviour {
 		navMeshAgent.isStopped = true;
 		navMeshAgent.ResetPath ();
 		navMeshAgent.Warp (PosTeleport);
+		navMeshAgent.isStopped = false;
 		navMeshAgent.SetDestination (PosTeleport);
 		this.transform.position = PosTeleport;
 	}

@@ -127,7 +127,6 @@ public class LevelTests : GameTest
         Assert.Equal(3, Varibles.ClickDefence);
         one.ElectroshokerClick();
         Assert.Equal(1000, VariblesParking.PickRight);
-        Assert.True(one.GetComponent<AudioSource>().isPlaying);
         three.ClickHandDrop();
         Assert.True(VariblesGlobal.ClickHandDrop);
         two.ArrowLeft();
@@ -283,7 +282,6 @@ public class LevelTests : GameTest
         Leave(door);
         Seconds(3);
         Assert.InRange(door.transform.eulerAngles.y, 85, 90);
-        Assert.True(door.GetComponent<AudioSource>().isPlaying);
     }
 
     [Fact]

@@ -62,6 +62,19 @@ public class MenuTests : GameTest
     }
 
     [Fact]
+    public void CutShortSave_MenuFallsBack_StoryScreenShowsItsTextAndReplacesTheSave()
+    {
+        System.IO.Directory.CreateDirectory(Application.persistentDataPath);
+        System.IO.File.WriteAllText(System.IO.Path.Combine(Application.persistentDataPath, "save.txt"), "{\"Key1\":\"PreTw");
+        MainMenu().ContinueGame();
+        Assert.Equal("PreHospital", VariblesGlobal.LoadSceneName);
+        PreHospital pre = Interlude<PreHospital>();
+        Assert.StartsWith("You - Mason SurvMan", Label(pre.TextC));
+        Assert.Equal("PreHospital", Saved("Key1"));
+        Assert.Equal("0.6", Saved("Key2"));
+    }
+
+    [Fact]
     public void MainMenu_OnARussianMachine_SavesTheDefaultInItsNumberFormat()
     {
         System.Globalization.CultureInfo.CurrentCulture = System.Globalization.CultureInfo.CurrentUICulture = System.Globalization.CultureInfo.GetCultureInfo("ru-RU");

@@ -65,7 +65,7 @@ public class MonsterTests : GameTest
     }
 
     [Fact]
-    public void HenryParking_KnockedDownByTaps_KilledByShocker_KillsOtherwise()
+    public void HenryParking_KnockedDownByTaps_KilledByShocker_KillsOtherwiseAndWalksOff()
     {
         HenryParking henry = Placed<HenryParking>(0, 0, 5);
         Seconds(2);
@@ -95,10 +95,13 @@ public class MonsterTests : GameTest
         Assert.Equal("You died.", ShownV3);
         Assert.Equal(new Vector3(20, 2, -15).ToString(), Player.transform.position.ToString());
         Assert.True(henry.Control0.activeSelf);
+        Vector3 stood = henry.transform.position;
+        Seconds(1);
+        Assert.True(Vector3.Distance(stood, henry.transform.position) > 2);
     }
 
     [Fact]
-    public void GrateZombies_WinTheTapFight_UnlessEveryGrateIsOpen_ResetKeepsThemDown()
+    public void GrateZombies_WinTheTapFight_NextFightNeedsNewTaps_LostIfEveryGrateIsOpen_ResetKeepsThemDown()
     {
         VariblessTree.ZombiesResetka = false;
         ZombieReshetkaT3_1 zombie = Placed<ZombieReshetkaT3_1>(0, 0, 3);
@@ -111,6 +114,10 @@ public class MonsterTests : GameTest
         Assert.True(zombie.Death.activeSelf);
         Assert.True(Anim(zombie, "isDie"));
         Assert.True(VariblesGlobal.ControllOff);
+        Placed<ZombieReshetkaT3_2>(0, 0, 3);
+        VariblessTree.ElectrKey2 = true;
+        Seconds(4);
+        Assert.Equal("You died.", ShownV3);
 
         SceneManager.LoadScene("Test");
         BuildPlayer();
@@ -217,7 +224,7 @@ public class MonsterTests : GameTest
     }
 
     [Fact]
-    public void Granny_FollowsWithin14Units_OpensTheExitGrate_FallsBehindBeyond()
+    public void Granny_FollowsWithin14Units_OpensTheExitGrate_FallsBehindBeyond_FollowsAgainWhenNearer()
     {
         VariblessTree.ZombieUP = true;
         Granny granny = Placed<Granny>(0, 0, 0);
@@ -238,6 +245,10 @@ public class MonsterTests : GameTest
         Frames(2);
         Assert.False(VariblessTree.GrannyForMe);
         Assert.False(granny.SoundSteps.activeSelf);
+        float behind = granny.transform.position.z;
+        MovePlayer(0, 0, behind + 10);
+        Seconds(1);
+        Assert.True(granny.transform.position.z > behind + 2);
         VariblessTree.ZombieUP = false;
         Frames(2);
         Assert.Equal(new Vector3(0, 0, 0).ToString(), granny.transform.position.ToString());

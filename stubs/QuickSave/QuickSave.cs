@@ -52,11 +52,20 @@ namespace CI.QuickSave
         }
 
         /// <summary>
-        /// Writes the file, keeping the keys that this writer did not touch.
+        /// Writes the file, keeping the keys that this writer did not touch; an old file that can't
+        /// be read is replaced.
         /// </summary>
         public void Commit()
         {
-            JsonObject data = QuickSaveRoot.Load(root) ?? new JsonObject();
+            JsonObject data;
+            try
+            {
+                data = QuickSaveRoot.Load(root) ?? new JsonObject();
+            }
+            catch (JsonException)
+            {
+                data = new JsonObject();
+            }
             foreach (KeyValuePair<string, JsonNode> pair in written)
             {
                 data[pair.Key] = pair.Value?.DeepClone();

@@ -145,9 +145,11 @@ namespace UnityEngine
             isPlaying = true;
         }
 
+        /// <summary>
+        /// A clip here has no length, so a one-shot leaves the source as it was.
+        /// </summary>
         public void PlayOneShot(AudioClip clip)
         {
-            isPlaying = true;
         }
 
         public void Stop()
