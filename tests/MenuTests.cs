@@ -61,11 +61,13 @@ public class MenuTests : GameTest
         Assert.Equal("PreTwo", VariblesGlobal.LoadSceneName);
     }
 
-    [Fact]
-    public void CutShortSave_MenuFallsBack_StoryScreenShowsItsTextAndReplacesTheSave()
+    [Theory]
+    [InlineData("{\"Key1\":\"PreTw")]
+    [InlineData("[]")]
+    public void UnreadableSave_MenuFallsBack_StoryScreenShowsItsTextAndReplacesTheSave(string contents)
     {
         System.IO.Directory.CreateDirectory(Application.persistentDataPath);
-        System.IO.File.WriteAllText(System.IO.Path.Combine(Application.persistentDataPath, "save.txt"), "{\"Key1\":\"PreTw");
+        System.IO.File.WriteAllText(System.IO.Path.Combine(Application.persistentDataPath, "save.txt"), contents);
         MainMenu().ContinueGame();
         Assert.Equal("PreHospital", VariblesGlobal.LoadSceneName);
         PreHospital pre = Interlude<PreHospital>();

@@ -22,11 +22,11 @@ namespace CI.QuickSave
         }
 
         /// <summary>
-        /// The pairs in the file, or null where there is no file.
+        /// The pairs in the file (none where it holds no object), or null where there is no file.
         /// </summary>
         internal static JsonObject Load(string root)
         {
-            return Exists(root) ? JsonNode.Parse(File.ReadAllText(PathOf(root))).AsObject() : null;
+            return Exists(root) ? JsonNode.Parse(File.ReadAllText(PathOf(root))) as JsonObject ?? new JsonObject() : null;
         }
     }
 
