@@ -11,11 +11,7 @@ using Random = UnityEngine.Random;
 public class ZombieReshetkaT3_3 : MonoBehaviour{
 
 	NavMeshAgent navMeshAgent;
-	/// <summary>
-	/// The field is static, so every instance of this class shares whichever Animator the last
-	/// Start assigned.
-	/// </summary>
-	private static Animator anim;
+	private Animator anim;
 	string AnimT2;
 	int State;
 	int Timer1,TimerMax,TimerAttack;
@@ -112,7 +108,7 @@ public class ZombieReshetkaT3_3 : MonoBehaviour{
 	void State_3() {
 			SetAnimate("isDie"); Death.SetActive(true); Voice.SetActive(false); VariblesGlobal.CameraOff = true; VariblesGlobal.ControllOff = true;
             fistLeft.SetActive(false); fistRight.SetActive(false); Control0.SetActive(true); Control1.SetActive(true);
-			State = 4;
+			State = 4; TimerAttack = 0;
 	}
 	
 	/// <summary>
@@ -154,7 +150,7 @@ public class ZombieReshetkaT3_3 : MonoBehaviour{
 public class ZombieThreeLast : MonoBehaviour{
 
 	NavMeshAgent navMeshAgent;
-	private static Animator anim;
+	private Animator anim;
 	string AnimT2;
 	int State;
 	int Timer1,TimerMax,TimerAttack;
@@ -409,10 +405,7 @@ public class ZombieUpThree1 : MonoBehaviour{
 public class ZombieUpThree2 : MonoBehaviour{
 
    	NavMeshAgent navMeshAgent;
-	/// <summary>
-	/// The field is static, so all instances share the Animator assigned last.
-	/// </summary>
-	private static Animator anim;
+	private Animator anim;
 	private string AnimT2 = string.Empty;
 	int State;
 	float timeLeft = 2.0f; float TimerDie = 1.0f;
@@ -590,7 +583,7 @@ public class DoorTwoA5 : MonoBehaviour
                 if(AudioS == false){GetComponent<AudioSource>().PlayOneShot(OpenAudio); AudioS = true;}
                 // This eases toward the open pose. For example, with smooth 2 at 60 fps it covers
                 // about 3% of the remaining angle each frame, so it slows as it nears the end.
-                transform.eulerAngles = Vector3.Slerp(transform.eulerAngles, openRot, Time.deltaTime * smooth);
+                transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.Euler(openRot), Time.deltaTime * smooth);
             }else{
                PlayerText.PrintTextV2 = VariblesGlobalText.hospital_5; PlayerText.PrintTimeV2 = 3;
             }
@@ -632,7 +625,7 @@ public class DoorTwoA6 : MonoBehaviour
             if (VariblesTwo.KeyA6 == true)
             {
                 if(AudioS == false){GetComponent<AudioSource>().PlayOneShot(OpenAudio); AudioS = true;}
-                transform.eulerAngles = Vector3.Slerp(transform.eulerAngles, openRot, Time.deltaTime * smooth);
+                transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.Euler(openRot), Time.deltaTime * smooth);
             }else{
                // This uses the first text channel and blocks control, unlike the A5 door, which
                // uses the V2 channel.
@@ -671,7 +664,7 @@ public class DoorTwoKyxnya : MonoBehaviour
         {   
             if (VariblesTwo.KeyA1kyxnya == true)
             {
-                transform.eulerAngles = Vector3.Slerp(transform.eulerAngles, openRot, Time.deltaTime * smooth);
+                transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.Euler(openRot), Time.deltaTime * smooth);
             }else{
                PlayerText.PrintTextV2 = VariblesGlobalText.hospital_5; PlayerText.PrintTimeV2 = 7;
             }

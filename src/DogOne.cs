@@ -6,10 +6,7 @@ public class DogOne : MonoBehaviour
 {
     public Transform Player;
     private NavMeshAgent navMeshAgent;
-    /// <summary>
-    /// Static, so all dogs of this type share the Animator from the last Start that ran.
-    /// </summary>
-    private static Animator anim;
+    private Animator anim;
     private bool SeeFirst = true;
     public Transform MonsterCamera;
     private Vector3 lastPos;

@@ -5,13 +5,13 @@ using UnityEngine.AI;
 public class DogOne2 : MonoBehaviour
 {
     /// <summary>
-    /// Static, so this state is shared by all instances and stays set across scene reloads until
-    /// something writes it.
+    /// Static, so this state is shared by all instances; Start puts it back to patrol (0) when a
+    /// scene loads.
     /// </summary>
     public static int State = 000;
     public Transform Player;
     private NavMeshAgent navMeshAgent;
-    private static Animator anim = null;
+    private Animator anim = null;
     public Transform MonsterCamera;
     private Vector3 lastPos;
     private string AnimT2;
@@ -47,6 +47,7 @@ public class DogOne2 : MonoBehaviour
         VariblesGlobal.Speed = 2;
         VariblesParking.PickLeft = 0;
         VariblesParking.PickRight = 0;
+        State = 000;
         navMeshAgent = this.GetComponent<NavMeshAgent>();
         anim = this.GetComponent<Animator>();
         Audio = this.GetComponent<AudioSource>(); Audio.volume = 1;
@@ -141,7 +142,7 @@ public class DogOne2 : MonoBehaviour
         if (Vector3.Distance(Player.position, transform.position) < 3) { Vector3 relativePos = Player.position - transform.position; transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(relativePos), 0.8f); }
         if (NavMeshStatus != "DIE" && NavMeshStatus != "UP")
         {
-            PlayerOLD = Player.position;
+            if (BloodTimerScreen < 1) PlayerOLD = Player.position;
             if (RunNavMesh)
             {
                 navMeshAgent.SetDestination(Player.position);
@@ -303,7 +304,7 @@ public class DogOne2 : MonoBehaviour
             VariblesGlobal.ControllOff = false;
 
             // The kick sound plays only in frames 49 to 59 of each 60-frame attack cycle.
-            if (BloodTimerScreen > 48 && BloodTimerScreen < 60) Kick.SetActive(true);
+            Kick.SetActive(BloodTimerScreen > 48 && BloodTimerScreen < 60);
 
             if (BloodTimerScreen >= 60) BloodTimerScreen = 1;
 

@@ -16,10 +16,7 @@ public class DogT1 : MonoBehaviour {
     public GameObject VoiceAttack;
     int TimerDie = 0;
 
-	/// <summary>
-	/// Static, so all DogT1 instances share it, and the instance whose Start ran last owns it.
-	/// </summary>
-	private static Animator anim; 
+	private Animator anim; 
     private string AnimT2 = "";
     int State = 0;
     /*

@@ -39,7 +39,7 @@ public class Door1249 : MonoBehaviour
                 }
                 // Each frame moves a fraction of the remaining turn, about 3% at 60 fps, so it
                 // eases in.
-                transform.eulerAngles = Vector3.Slerp(transform.eulerAngles, openRot, Time.deltaTime * smooth);
+                transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.Euler(openRot), Time.deltaTime * smooth);
             }
             else
             {

@@ -37,7 +37,7 @@ public class Door2Hospital : MonoBehaviour
                 }
                 // Each frame moves a fraction of the remaining turn, about 2 × 0.016 ≈ 3% at 60
                 // fps, so it eases in.
-                transform.eulerAngles = Vector3.Slerp(transform.eulerAngles, openRot, Time.deltaTime * smooth);
+                transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.Euler(openRot), Time.deltaTime * smooth);
             }
             else
             {

@@ -27,7 +27,7 @@ public class DoorB1three : MonoBehaviour
 			GetComponent<AudioSource>().PlayOneShot(OpenAudio);
 			AudioS = true;
 			}			  
-            transform.eulerAngles = Vector3.Slerp(transform.eulerAngles, openRot, Time.deltaTime * smooth);                         
+            transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.Euler(openRot), Time.deltaTime * smooth);                         
           }else{
           PlayerText.PrintText = VariblesGlobalText.three_7;
           PlayerText.PrintTime = 50;

@@ -29,7 +29,7 @@ public class DoorB7three : MonoBehaviour
 			}			  
             // Each frame the door moves a fraction deltaTime*smooth toward openRot, about 0.033 at
             // 60 fps, so it eases in and never quite reaches it.
-            transform.eulerAngles = Vector3.Slerp(transform.eulerAngles, openRot, Time.deltaTime * smooth);     
+            transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.Euler(openRot), Time.deltaTime * smooth);     
         if (transform.eulerAngles.y > 80 & StateAction == 1) {
              Varibles.LarryAttack = true;
         }            

@@ -27,7 +27,7 @@ public class DoorReshetkaExit : MonoBehaviour
 			GetComponent<AudioSource>().PlayOneShot(OpenAudio);
 			AudioS = true;
 			}			  
-            transform.eulerAngles = Vector3.Slerp(transform.eulerAngles, openRot, Time.deltaTime * smooth);                         
+            transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.Euler(openRot), Time.deltaTime * smooth);                         
           }else{
            PlayerText.PrintText = VariblesGlobalText.three_3;
            PlayerText.PrintTime = 50;

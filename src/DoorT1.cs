@@ -27,7 +27,7 @@ public class DoorT1 : MonoBehaviour
 			GetComponent<AudioSource>().PlayOneShot(OpenAudio);
 			AudioS = true;
 			}			  
-            transform.eulerAngles = Vector3.Slerp(transform.eulerAngles, openRot, Time.deltaTime * smooth);                         
+            transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.Euler(openRot), Time.deltaTime * smooth);                         
             // Compares the absolute euler y, not the offset from defaultRot, so the limits 80 and
             // 1 assume the door starts near y = 0.
             if(transform.eulerAngles.y > 80) {  
@@ -39,7 +39,7 @@ public class DoorT1 : MonoBehaviour
       // drops below 1.
       if (VariblessTree.ZombieLastCloseDoor) {
           enter = false;
-          transform.eulerAngles = Vector3.Slerp(transform.eulerAngles, CloseRot, Time.deltaTime * smooth);           
+          transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.Euler(CloseRot), Time.deltaTime * smooth);           
           if (transform.eulerAngles.y < 1) {
               VariblessTree.ZombieLastCloseDoor = false;
           }

@@ -40,7 +40,7 @@ public class DoorThreeKoridor : MonoBehaviour
 
                 // Eases toward the open angle a little each frame, so it keeps turning only while
                 // enter stays true.
-                transform.eulerAngles = Vector3.Slerp(transform.eulerAngles, openRot, Time.deltaTime * smooth);
+                transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.Euler(openRot), Time.deltaTime * smooth);
             }
             else
             {

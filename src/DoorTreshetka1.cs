@@ -27,7 +27,7 @@ public class DoorTreshetka1 : MonoBehaviour
 			GetComponent<AudioSource>().PlayOneShot(OpenAudio);
 			AudioS = true;
 			}			  
-            transform.eulerAngles = Vector3.Slerp(transform.eulerAngles, openRot, Time.deltaTime * smooth);     
+            transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.Euler(openRot), Time.deltaTime * smooth);     
         if (transform.eulerAngles.y > 80 & StateAction == 1) {
              Varibles.LarryAttack = true;
         }            
@@ -35,7 +35,7 @@ public class DoorTreshetka1 : MonoBehaviour
       // Closes only while ZombiesResetka stays set, and ButTmain clears that flag on power-up.
       // Clearing AudioS lets the open sound play again.
       if (VariblessTree.ZombiesResetka) {
-            transform.eulerAngles = Vector3.Slerp(transform.eulerAngles, CloseRot, Time.deltaTime * smooth); 
+            transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.Euler(CloseRot), Time.deltaTime * smooth); 
             AudioS = false;            
       }
   }

@@ -48,7 +48,7 @@ public class DoorTreshetka3 : MonoBehaviour
 
             // Slerp toward the target with t = deltaTime * 4 eases the grate in: at 60 fps each
             // frame covers about 7% of the remaining angle.
-            transform.eulerAngles = Vector3.Slerp(transform.eulerAngles, openRot, Time.deltaTime * smooth);
+            transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.Euler(openRot), Time.deltaTime * smooth);
 
             if (transform.eulerAngles.y > 80 && StateAction == 1)
             {
@@ -60,7 +60,7 @@ public class DoorTreshetka3 : MonoBehaviour
         //CLOSE--------------
         if (VariblessTree.ZombiesResetka)
         {
-            transform.eulerAngles = Vector3.Slerp(transform.eulerAngles, CloseRot, Time.deltaTime * smooth);
+            transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.Euler(CloseRot), Time.deltaTime * smooth);
             // Re-arms the open sound for the next time a switch is turned on.
             AudioS = false;
         }

@@ -11,7 +11,7 @@ public class GirlMesh : MonoBehaviour
     public Transform Target;
     public Transform Player;
     private NavMeshAgent navMeshAgent;
-    private static Animator anim;
+    private Animator anim;
     private AudioSource audioSource;
 
     public bool RunGirl;

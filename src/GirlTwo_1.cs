@@ -6,10 +6,7 @@ using UnityEngine;
 public class GirlTwo_1 : MonoBehaviour {
 	
 	private UnityEngine.AI.NavMeshAgent navMeshAgent;
-	/// <summary>
-	/// Static, so all instances share the Animator of whichever started last.
-	/// </summary>
-	private static Animator anim;
+	private Animator anim;
 
 	public GameObject Target1;
 	public GameObject Target2;

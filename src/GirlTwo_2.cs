@@ -7,7 +7,7 @@ using UnityEngine;
 public class GirlTwo_2 : MonoBehaviour {
 	
 	private UnityEngine.AI.NavMeshAgent navMeshAgent;
-	private static Animator anim;
+	private Animator anim;
 	public GameObject Target1;
 	public GameObject Target2;
 	public GameObject Player;

@@ -8,7 +8,7 @@ using UnityEngine.AI;
 public class Granny : MonoBehaviour
 {
     NavMeshAgent navMeshAgent;
-    static Animator anim;
+    Animator anim;
     private GameObject MePlayer;
     private GameObject MeCamera;
     private Vector3 lastPos;

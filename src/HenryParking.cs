@@ -11,11 +11,7 @@ public class HenryParking : MonoBehaviour
     public Transform Player;
 
     private NavMeshAgent navMeshAgent;
-    /// <summary>
-    /// Static, so every instance shares the Animator assigned by whichever Start ran last; more
-    /// than one instance in a scene would drive the wrong Animator.
-    /// </summary>
-    private static Animator anim;
+    private Animator anim;
 
     private bool SeeFirst = true;
 

@@ -7,10 +7,7 @@ public class Hunter666Two : MonoBehaviour {
 	
 
 	private UnityEngine.AI.NavMeshAgent navMeshAgent;
-	/// <summary>
-	/// Static, so every instance shares the last started Animator.
-	/// </summary>
-	private static Animator anim;
+	private Animator anim;
 
 	private string AnimT2;
 	private int State = 0;

@@ -5,10 +5,7 @@ using UnityEngine.AI;
 public class HunterHospital : MonoBehaviour {
 
 	NavMeshAgent navMeshAgent;
-	/// <summary>
-	/// Static, so every instance shares one Animator and the last Start to run wins.
-	/// </summary>
-	static Animator anim;
+	Animator anim;
 	int StateHunter;
 	Vector3 lastPos;
 

@@ -7,10 +7,7 @@ using UnityEngine.AI;
 public class LarryToGirl : MonoBehaviour
 {
     private NavMeshAgent navMeshAgent; // Компонент, отвечающий за навигацию
-    /// <summary>
-    /// Static field: every instance shares it, and the last Start to run sets it.
-    /// </summary>
-    private static Animator anim;
+    private Animator anim;
     public GameObject Girl;
 
     // Start is called before the first frame update

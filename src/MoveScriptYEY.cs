@@ -19,7 +19,7 @@ public class MoveScriptYEY : MonoBehaviour {
 		cY = transform.position.y;
 		cZ = transform.position.z;
 		// Random speed of 0.001 to 0.004 per frame so copies sway out of step.
-		Speed = Random.Range(1, 5)*0.001f;
+		Speed = Random.Range(1, 5)*0.001f; cMoveV = Speed;
 	}
 
 	void Update () 

@@ -35,7 +35,7 @@ public class OpenDoorRegistratura : MonoBehaviour
                     gameObject.GetComponent<AudioSource>().PlayOneShot(OpenAudio);
                     AudioS = true;
                 }
-                transform.eulerAngles = Vector3.Slerp(transform.eulerAngles, openRot, Time.deltaTime * smooth);
+                transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.Euler(openRot), Time.deltaTime * smooth);
             }
             else if(ShowText){
                 ShowText = false;

@@ -6,10 +6,7 @@ using UnityEngine;
 public class Teacher : MonoBehaviour {
 
 	private UnityEngine.AI.NavMeshAgent navMeshAgent;
-	/// <summary>
-	/// Static, so shared by every instance.
-	/// </summary>
-	private static Animator anim;
+	private Animator anim;
 
 	public GameObject TargetMonster;
 	public GameObject Player;

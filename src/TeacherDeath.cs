@@ -6,10 +6,7 @@ public class TeacherDeath : MonoBehaviour {
 	public Transform Target;
 	public Transform Player;
 
-	/// <summary>
-	/// Static, so every instance shares one Animator.
-	/// </summary>
-	static Animator anim;
+	Animator anim;
 
 	int State;
 	public GameObject Dog;

@@ -5,10 +5,7 @@ using UnityEngine.UI;
 public class ZH1 : MonoBehaviour {
 
 	NavMeshAgent navMeshAgent;
-	/// <summary>
-	/// Static, so every instance shares one Animator.
-	/// </summary>
-	static Animator anim; 
+	Animator anim; 
 	/// <summary>
 	/// Starts as null, so the first SetAnimate call always applies.
 	/// </summary>

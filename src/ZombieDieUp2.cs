@@ -11,7 +11,7 @@ public class ZombieDieUp2 : MonoBehaviour {
 	private NavMeshAgent navMeshAgent;
 
 	//animator.
-	private static Animator anim;
+	private Animator anim;
 
 	//state
 	private int State = 0;

@@ -13,7 +13,7 @@ public class ZombieHospital1 : MonoBehaviour
 	private NavMeshAgent navMeshAgent;
 
 	//animator.
-	private static Animator anim;
+	private Animator anim;
 
 	//state
 	private int StateZ = 0;

@@ -8,7 +8,7 @@ using UnityEngine.AI;
 public class ZombieReshetkaT3_1 : MonoBehaviour
 {
     NavMeshAgent navMeshAgent;
-    static Animator anim;
+    Animator anim;
     private string AnimT2;
     private int State;
     private int Timer1;
@@ -155,6 +155,7 @@ public class ZombieReshetkaT3_1 : MonoBehaviour
         // State 4 has no case, so the dead zombie stays inert until ZombiesResetka sends it back
         // to 0.
         State = 4;
+        TimerAttack = 0;
     }
 
     void ResetT()

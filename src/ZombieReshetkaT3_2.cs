@@ -7,7 +7,7 @@ using UnityEngine.AI;
 public class ZombieReshetkaT3_2 : MonoBehaviour
 {
     NavMeshAgent navMeshAgent;
-    static Animator anim;
+    Animator anim;
     private string AnimT2;
     private int State;
     private int Timer1;
@@ -153,6 +153,7 @@ public class ZombieReshetkaT3_2 : MonoBehaviour
         // State 4 has no case, so the dead zombie stays inert until ZombiesResetka sends it back
         // to 0.
         State = 4;
+        TimerAttack = 0;
     }
 
     void ResetT()

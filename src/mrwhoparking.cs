@@ -7,10 +7,7 @@ public class mrwhoparking : MonoBehaviour {
 	public Transform Player;
 	NavMeshAgent navMeshAgent;
 
-	/// <summary>
-	/// Static, so every instance shares one Animator.
-	/// </summary>
-	static Animator anim;
+	Animator anim;
 
 	public Transform MonsterCamera;
 	Vector3 lastPos;

@@ -151,8 +151,9 @@ public class UI_admob : MonoBehaviour
 		else
 		{
 			// With no ad loaded, report it as closed at once so the waiting interlude still moves
-			// on instead of waiting forever.
+			// on instead of waiting forever, and ask again for the next interlude.
 			VariblesGlobal.ShowADSclosed = true;
+			RequestInterstitial();
 		}
 	}
     }
@@ -244,7 +245,7 @@ public class UI_mainmenu : MonoBehaviour
 
     public Camera cam;
     float cMove;
-    float cMoveV = 1.0f;
+    float cMoveV = 0.01f;
     float cX;
     float cY;
     float cZ;
@@ -316,9 +317,8 @@ public class UI_mainmenu : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-	// Sway on x. cMoveV starts at 1.0, so the first step takes cMove to 1.0. It then falls by 0.01
-	// per frame and bounces between about -0.2 and 0.2, a span of about 40 frames each way. The
-	// speed depends on frame rate.
+	// Sway on x. cMove moves by 0.01 per frame and bounces between about -0.2 and 0.2, a span of
+	// about 40 frames each way. The speed depends on frame rate.
 	cam.transform.position = new Vector3 (cX+cMove, cY, cZ);
 	if (cMove>0.2)
 	{
@@ -341,7 +341,7 @@ public class UI_ratemenu : MonoBehaviour
     public Camera cam;
 
     float cMove;
-    float cMoveV = 1.0f;
+    float cMoveV = 0.01f;
     float cX;
     float cY;
     float cZ;

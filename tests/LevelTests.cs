@@ -269,6 +269,8 @@ public class LevelTests : GameTest
     public void Job12_LockedDoor_MessageWithoutKey_OpensWithKeyAfterPlayerLeaves()
     {
         Door2Hospital door = Add<Door2Hospital>();
+        Door2Hospital turned = Add<Door2Hospital>();
+        turned.transform.rotation = Quaternion.Euler(0, 300, 0);
         Key2Hospital key = Add<Key2Hospital>("Key", 0, 0, 1);
         Frames(1);
         Enter(door);
@@ -278,10 +280,12 @@ public class LevelTests : GameTest
         Tap(key);
         Assert.True(Varibles.Key2Hospital);
         Enter(door);
+        Enter(turned);
         Frames(5);
         Leave(door);
         Seconds(3);
         Assert.InRange(door.transform.eulerAngles.y, 85, 90);
+        Assert.InRange(turned.transform.eulerAngles.y, 25, 30);
     }
 
     [Fact]

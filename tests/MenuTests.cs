@@ -254,6 +254,13 @@ public class MenuTests : GameTest
             Seconds(0.2f);
             Assert.Equal(next, SceneName);
         }
+        UI_admob admob = Add<UI_admob>();
+        Frames(1);
+        VariblesGlobal.ADinter = "ad unit";
+        VariblesGlobal.ShowADS = true;
+        Frames(1);
+        object ad = typeof(UI_admob).GetField("interstitial", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(admob);
+        Assert.True(((GoogleMobileAds.Api.InterstitialAd)ad).IsLoaded());
     }
 
     [Fact]

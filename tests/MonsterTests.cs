@@ -118,6 +118,11 @@ public class MonsterTests : GameTest
         VariblessTree.ElectrKey2 = true;
         Seconds(4);
         Assert.Equal("You died.", ShownV3);
+        VariblessTree.ZombiesResetka = false;
+        VariblessTree.ElectrKey1 = true;
+        MovePlayer(0, 0, 0);
+        Seconds(1);
+        Assert.True(zombie.fistLeft.activeSelf);
 
         SceneManager.LoadScene("Test");
         BuildPlayer();
@@ -221,6 +226,27 @@ public class MonsterTests : GameTest
         Assert.Equal(667, DogOne2.State);
         Assert.True(dog.Kick.activeSelf);
         Assert.True(Anim(dog, "isAttacking"));
+
+        SceneManager.LoadScene("Test");
+        BuildPlayer();
+        VariblesOne.DogHunterActivate = false;
+        Placed<DogOne2>(22.18f, 1, -4);
+        Frames(1);
+        Assert.Equal(0, DogOne2.State);
+    }
+
+    [Fact]
+    public void MonstersOfOneKind_EachAnimatesItself()
+    {
+        DogT1 eating = Placed<DogT1>(0, 0, 40);
+        DogT1 watching = Placed<DogT1>(0, 0, -4);
+        ZombieDieUp2 first = Placed<ZombieDieUp2>(7, 0, 0);
+        ZombieDieUp2 second = Placed<ZombieDieUp2>(-7, 0, 0);
+        VariblesParking.ZombieUP = true;
+        Frames(15);
+        Assert.True(Anim(eating, "isEat"));
+        Assert.True(Anim(watching, "isIdle"));
+        Assert.True(Anim(first, "isUp") && Anim(second, "isUp"));
     }
 
     [Fact]

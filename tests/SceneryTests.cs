@@ -271,6 +271,7 @@ public class SceneryTests : GameTest
         Assert.InRange(tv.ScreenTVp.transform.position.x, 7, 12);
         Assert.True(shown.GetComponent<Renderer>().enabled);
         Assert.False(hidden.gameObject.activeSelf);
+        Assert.InRange(sway.transform.position.x, 4.89f, 5.11f);
         Frames(1);
         Assert.False(tv.ScreenTVp.activeSelf);
         Frames(2000);
