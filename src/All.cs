@@ -368,7 +368,7 @@ public class ZombieUpThree1 : MonoBehaviour{
 	void YouDie() {
 		this.TimerDie -= Time.deltaTime;
        if (this.TimerDie < 0.0f) {
-	      VariblesGlobal.Speed = 2; VariblesGlobal.Speed = 2;
+	      VariblesGlobal.Speed = 2;
 		  VariblessTree.ZombieUP = false; MeSoundSteps.DeathPlayer(3,VariblesGlobalText.one_2); 
 		  MePlayer.transform.position = new Vector3(45.51f, 2, -55.21f); Voice2.SetActive(false);
 	     
@@ -483,7 +483,7 @@ public class ZombieUpThree2 : MonoBehaviour{
 	void YouDie() {
 		this.TimerDie -= Time.deltaTime;
        if (this.TimerDie < 0.0f) {
-	      VariblesGlobal.Speed = 2; VariblesGlobal.Speed = 2;
+	      VariblesGlobal.Speed = 2;
 		  VariblessTree.ZombieUP = false;
 		  MeSoundSteps.DeathPlayer(3,VariblesGlobalText.one_2);
 		  MePlayer.transform.position = new Vector3(45.51f, 2, -55.21f); Voice2.SetActive(false);
@@ -587,7 +587,7 @@ public class DoorTwoA5 : MonoBehaviour
             }else{
                PlayerText.PrintTextV2 = VariblesGlobalText.hospital_5; PlayerText.PrintTimeV2 = 3;
             }
-        };
+        }
     }
 
     
@@ -631,7 +631,7 @@ public class DoorTwoA6 : MonoBehaviour
                // uses the V2 channel.
                PlayerText.PrintText = VariblesGlobalText.hospital_5; PlayerText.PrintTime = 50; PlayerText.NoBlockControll = false;
             }
-        };
+        }
     }
 
     
@@ -668,7 +668,7 @@ public class DoorTwoKyxnya : MonoBehaviour
             }else{
                PlayerText.PrintTextV2 = VariblesGlobalText.hospital_5; PlayerText.PrintTimeV2 = 7;
             }
-        };
+        }
     }
 
     
@@ -808,7 +808,7 @@ public class Electrical1 : MonoBehaviour {
 	   MeHand = GameObject.FindWithTag("MyHand");
    }
 
-   void Update (){bool bool1 = true;
+   void Update (){
         if(Vector3.Distance(MeHand.transform.position, transform.position) <= 1){ VariblesGlobal.ShowHand = true;
 		    if(VariblesGlobal.ClickHandDrop == true){VariblesGlobal.ClickHandDrop = false;
                 // A hand tap turns this switch on only if the player also stands within 3 units.
@@ -819,18 +819,18 @@ public class Electrical1 : MonoBehaviour {
 				  }
 				  // This check runs on every tap, even out of range, so the switch that is turned
 				  // on last unlocks the doors.
-				  if(VariblesTwo.Electrical1 == bool1 && VariblesTwo.Electrical2 == bool1) { CloseDoors.SetActive(false); GirlMonster1.SetActive(false);}
+				  if(VariblesTwo.Electrical1 && VariblesTwo.Electrical2) { CloseDoors.SetActive(false); GirlMonster1.SetActive(false);}
 			}
 		}
    }
 
-   void OnMouseUp() {bool bool1 = true;
+   void OnMouseUp() {
 		
 		    if(Vector3.Distance(MePlayer.transform.position, transform.position) <= 3 ){
 			  RED.SetActive(false); GREEN.SetActive(true);
 			  VariblesTwo.Electrical1 = true;
 			  
 			}
-			if(VariblesTwo.Electrical1 == bool1 && VariblesTwo.Electrical2 == bool1) { CloseDoors.SetActive(false); GirlMonster1.SetActive(false);}
+			if(VariblesTwo.Electrical1 && VariblesTwo.Electrical2) { CloseDoors.SetActive(false); GirlMonster1.SetActive(false);}
    }		
 }

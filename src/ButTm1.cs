@@ -20,8 +20,7 @@ public class ButTm1 : MonoBehaviour
     /// </summary>
     void OnMouseUp()
     {
-        bool ZombiyCheck = true;
-        if (Vector3.Distance(MePlayer.transform.position, transform.position) < 3 && VariblessTree.Electrical == ZombiyCheck)
+        if (Vector3.Distance(MePlayer.transform.position, transform.position) < 3 && VariblessTree.Electrical)
         {
             gameObject.SetActive(false);
             GREEN.SetActive(true);

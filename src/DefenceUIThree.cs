@@ -48,7 +48,7 @@ public class DefenceUIThree : MonoBehaviour
     /// </summary>
     public void PickLeftAxe()
     {
-        AxeClick = true;;
+        AxeClick = true;
         TimerAxe = 1f;
         VariblesParking.PickLeft = 1000;
     }

@@ -21,7 +21,6 @@ public class Electrical2 : MonoBehaviour {
 
 	void Update ()
 	{
-		bool t = true;
 		// The hand must be within 1 unit to show the hand button, but the press only counts within
 		// 3 units of the player.
 		if(Vector3.Distance(MeHand.transform.position, transform.position) <= 1f){
@@ -35,7 +34,7 @@ public class Electrical2 : MonoBehaviour {
 					VariblesTwo.Electrical2 = true;
 				}
 				// Non-short-circuit & on bools gives the same result as && here.
-				if(VariblesTwo.Electrical1 == t & VariblesTwo.Electrical2 == t){
+				if(VariblesTwo.Electrical1 & VariblesTwo.Electrical2){
 					CloseDoors.SetActive (false);
 					GirlMonster1.SetActive (false);
 				}
@@ -48,13 +47,12 @@ public class Electrical2 : MonoBehaviour {
 	/// </summary>
 	void OnMouseUp ()
 	{
-		bool t = true;
 		if(Vector3.Distance(MePlayer.transform.position, transform.position) <= 3f){
 			RED.SetActive (false);
 			GREEN.SetActive (true);
 			VariblesTwo.Electrical2 = true;
 		}
-		if(VariblesTwo.Electrical1 == t & VariblesTwo.Electrical2 == t){
+		if(VariblesTwo.Electrical1 & VariblesTwo.Electrical2){
 			CloseDoors.SetActive (false);
 			GirlMonster1.SetActive (false);
 		}

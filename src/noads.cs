@@ -429,7 +429,7 @@ public class UIsetups : MonoBehaviour
     {
 	 // Rounding to one decimal removes float drift, for example 0.6f + 0.1f giving 0.70000005, so
 	 // the shown and saved value reads 0.7. The result is capped at 2.0.
-	 VariblesGlobal.Sensitivity=(float)Math.Round((double)(VariblesGlobal.Sensitivity+0.1f),1);
+	 VariblesGlobal.Sensitivity=(float)Math.Round(VariblesGlobal.Sensitivity+0.1f,1);
 	if (VariblesGlobal.Sensitivity>2.0f)
 	{
 		VariblesGlobal.Sensitivity=2.0f;
@@ -444,7 +444,7 @@ public class UIsetups : MonoBehaviour
     public void SensitivityMinus()
     {
 	 // Rounded the same way and held at 0.1 or above, so sensitivity stays within 0.1 to 2.0.
-	 VariblesGlobal.Sensitivity=(float)Math.Round((double)(VariblesGlobal.Sensitivity-0.1f),1);
+	 VariblesGlobal.Sensitivity=(float)Math.Round(VariblesGlobal.Sensitivity-0.1f,1);
 	if (VariblesGlobal.Sensitivity<0.1f)
 	{
 		VariblesGlobal.Sensitivity=0.1f;
