@@ -276,7 +276,7 @@ public class ZombieUpThree1 : MonoBehaviour{
 	private string AnimT2 = string.Empty;
 	int State;
 	float timeLeft = 2.0f; float TimerDie = 1.0f;
-	Vector3 lastPos;
+	Vector3 spawnPos;
 
 	GameObject MePlayer,MeCamera;
 	public GameObject Voice1,Voice2;
@@ -285,7 +285,7 @@ public class ZombieUpThree1 : MonoBehaviour{
        
 	   navMeshAgent = GetComponent<NavMeshAgent>();
 	   MePlayer = GameObject.FindWithTag("Player"); MeCamera = GameObject.FindWithTag("MainCamera"); 
-	   lastPos = gameObject.transform.position;
+	   spawnPos = gameObject.transform.position;
 	   SetAnimate("isDie");
 	
 	}
@@ -308,7 +308,7 @@ public class ZombieUpThree1 : MonoBehaviour{
 	void State_0() {
 		 // After a chase the zombie has usually moved away, so it is warped home once it sits 3 or
 		 // more units from its spawn.
-		 if(Vector3.Distance(transform.position, lastPos) >= 3){TeleporteT(lastPos); }
+		 if(Vector3.Distance(transform.position, spawnPos) >= 3){TeleporteT(spawnPos); }
 		 SetAnimate("isDie"); Voice1.SetActive(false);
 		 
 	}
@@ -409,7 +409,7 @@ public class ZombieUpThree2 : MonoBehaviour{
 	private string AnimT2 = string.Empty;
 	int State;
 	float timeLeft = 2.0f; float TimerDie = 1.0f;
-	Vector3 lastPos;
+	Vector3 spawnPos;
 
 	GameObject MePlayer,MeCamera;
 	public GameObject Voice1,Voice2;
@@ -418,7 +418,7 @@ public class ZombieUpThree2 : MonoBehaviour{
        
 	   navMeshAgent = GetComponent<NavMeshAgent>(); anim = GetComponent<Animator>();
 	   MePlayer = GameObject.FindWithTag("Player"); MeCamera = GameObject.FindWithTag("MainCamera"); 
-	   lastPos = gameObject.transform.position;
+	   spawnPos = gameObject.transform.position;
 	   SetAnimate("isDie");
 	
 	}
@@ -437,7 +437,7 @@ public class ZombieUpThree2 : MonoBehaviour{
 	}
 	
 	void State_0() {
-		 if(Vector3.Distance(transform.position, lastPos) >= 3){TeleporteT(lastPos); }
+		 if(Vector3.Distance(transform.position, spawnPos) >= 3){TeleporteT(spawnPos); }
 		 SetAnimate("isDie"); Voice1.SetActive(false);
 		 
 	}

@@ -11,7 +11,7 @@ public class Granny : MonoBehaviour
     Animator anim;
     private GameObject MePlayer;
     private GameObject MeCamera;
-    private Vector3 lastPos;
+    private Vector3 spawnPos;
 
     private string AnimT2;
 
@@ -24,7 +24,7 @@ public class Granny : MonoBehaviour
         SetAnimate("isIdle");
 
         // The start position is the home spot that idle snaps back to.
-        lastPos = gameObject.transform.position;
+        spawnPos = gameObject.transform.position;
         MePlayer = GameObject.FindWithTag("Player");
         MeCamera = GameObject.FindWithTag("MainCamera");
     }
@@ -51,9 +51,9 @@ public class Granny : MonoBehaviour
     private void State_0()
     {
         // If it has drifted 3 or more units from home, warp it back instead of walking.
-        if (Vector3.Distance(transform.position, lastPos) >= 3)
+        if (Vector3.Distance(transform.position, spawnPos) >= 3)
         {
-            TeleporteT(lastPos);
+            TeleporteT(spawnPos);
         }
 
         SetAnimate("isIdle");
@@ -72,10 +72,10 @@ public class Granny : MonoBehaviour
 
     private void State_1()
     {
-        float lenght = Vector3.Distance(transform.position, MePlayer.transform.position);
+        float distance = Vector3.Distance(transform.position, MePlayer.transform.position);
 
         // Chases within 14 units; beyond that it gives up and stops, but stays in state 1.
-        if (lenght <= 14)
+        if (distance <= 14)
         {
             VariblessTree.GrannyForMe = true;
             //след за игроком
@@ -97,7 +97,7 @@ public class Granny : MonoBehaviour
             }
 
             // Between 10 and 14 units it keeps chasing but also shows the hint text for 50.
-            if (lenght >= 10)
+            if (distance >= 10)
             {
                 PlayerText.PrintText = VariblesGlobalText.three_1;
                 PlayerText.PrintTime = 50;

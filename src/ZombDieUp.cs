@@ -13,8 +13,8 @@ public class ZombDieUp : MonoBehaviour {
 	//state
 	private int State = 0;
 
-	//Last pos
-	Vector3 lastPos;
+	//Spawn pos
+	Vector3 spawnPos;
 
 	//Remember Player position.
 	private GameObject MePlayer;
@@ -36,7 +36,7 @@ public class ZombDieUp : MonoBehaviour {
 		MePlayer = GameObject.FindWithTag ("Player");
 		MeCamera = GameObject.FindWithTag ("MainCamera");
 
-		lastPos = gameObject.transform.position;
+		spawnPos = gameObject.transform.position;
 
 		SetAnimate ("isDie");
 	}
@@ -80,10 +80,10 @@ public class ZombDieUp : MonoBehaviour {
 	//По отдельности состояние.
 	private void State_0()
 	{
-		navMeshAgent.SetDestination (lastPos);
+		navMeshAgent.SetDestination (spawnPos);
 		// Position is forced as well as the destination, so the agent cannot drift off its spawn
 		// while lying down.
-		this.transform.position = lastPos;
+		this.transform.position = spawnPos;
 
 		SetAnimate ("isDie");
 

@@ -16,8 +16,8 @@ public class ZombieDieUp2 : MonoBehaviour {
 	//state
 	private int State = 0;
 
-	//Last pos
-	Vector3 lastPos;
+	//Spawn pos
+	Vector3 spawnPos;
 
 	//Remember Player position.
 	private GameObject MePlayer;
@@ -38,7 +38,7 @@ public class ZombieDieUp2 : MonoBehaviour {
 		MePlayer = GameObject.FindWithTag ("Player");
 		MeCamera = GameObject.FindWithTag ("MainCamera");
 
-		lastPos = gameObject.transform.position;
+		spawnPos = gameObject.transform.position;
 
 		SetAnimate ("isDie");
 	}
@@ -76,8 +76,8 @@ public class ZombieDieUp2 : MonoBehaviour {
 	//По отдельности состояние.
 	private void State_0()
 	{
-		navMeshAgent.SetDestination (lastPos);
-		this.transform.position = lastPos;
+		navMeshAgent.SetDestination (spawnPos);
+		this.transform.position = spawnPos;
 
 		SetAnimate ("isDie");
 
