@@ -45,8 +45,8 @@ public class ZombieReshetkaT3_3 : MonoBehaviour{
 	   // cannot wake the zombie.
 	   if(VariblessTree.ZombiesResetka == true){State = 0;}
 
-		// State 4, set after a defeat, matches no case, so the zombie then does nothing until line
-		// 42 forces state 0.
+		// State 4, set after a defeat, matches no case, so the zombie then does nothing until the
+		// ZombiesResetka check above forces state 0.
 		switch (State){
 		  case 0:State_0(); break;
 		  case 1:State_1(); break;
@@ -113,7 +113,7 @@ public class ZombieReshetkaT3_3 : MonoBehaviour{
 	
 	/// <summary>
 	/// This respawns the player. It clears all four electric key flags and sets ZombiesResetka,
-	/// which keeps this zombie dormant through line 42.
+	/// which keeps this zombie dormant through the check at the top of Update.
 	/// </summary>
 	void ResetT(){
 		Death.SetActive(false); Voice.SetActive(false); VariblessTree.ZombiesResetka = true; 

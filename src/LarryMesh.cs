@@ -46,7 +46,7 @@ public class LarryMesh : MonoBehaviour {
 
 	}
 
-	// Обнан page 1/26
+	// Обнан
 	void Update () {
 		
 		if (Varibles.LarryAttack) {
@@ -67,7 +67,7 @@ public class LarryMesh : MonoBehaviour {
 
 	}
 
-	//Основной алгоритм page 2/26
+	//Основной алгоритм
 	void FirstAttackFunction (){
 		// Seen only once per reset: SeeGirlFirst is set back to true only by the death or respawn
 		// branches.
@@ -180,7 +180,7 @@ public class LarryMesh : MonoBehaviour {
 
 	}
 		
-	//Другой алгоритм - это page 3/26
+	//Другой алгоритм
 	void OtherAttackFunction () {
 		
 		// Triggers within 7 units and raises player speed to 4 until death sets it back to 2.

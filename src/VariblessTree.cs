@@ -37,7 +37,7 @@ public class VariblessTree : MonoBehaviour
 
     public static bool GrannyForMe;
     /// <summary>
-    /// False makes the chaser in Follow.cs fall back to idle.
+    /// False sends Granny back to idle and the ZombieUpThree zombies back down.
     /// </summary>
     public static bool ZombieUP;
 

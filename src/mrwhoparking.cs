@@ -44,7 +44,7 @@ public class mrwhoparking : MonoBehaviour {
 		anim = GetComponent<Animator> ();
 	}
 
-	// Основной код 32 страница
+	// Основной код
 	void Update () {
 		if (Vector3.Distance (Player.position, this.transform.position) < 10 && SeeFirst== true) {
 			RunNavMesh = true;

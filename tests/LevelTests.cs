@@ -15,7 +15,7 @@ public class LevelTests : GameTest
     }
 
     [Fact]
-    public void Job6_LevelExits_OnlyWithCardOrExitKey_LastLevelFinishes()
+    public void LevelExits_OnlyWithCardOrExitKey_LastLevelFinishes()
     {
         LoadSceneParking parkingExit = Add<LoadSceneParking>();
         Document card = Add<Document>("Card", 0, 0, 1);
@@ -47,7 +47,7 @@ public class LevelTests : GameTest
     }
 
     [Fact]
-    public void Job7_Messages_ThreeChannels_AndEachLevelsObjectiveHint()
+    public void Messages_ThreeChannels_AndEachLevelsObjectiveHint()
     {
         PlayerText.PrintText = "Main";
         PlayerText.PrintTime = 3;
@@ -108,7 +108,7 @@ public class LevelTests : GameTest
     }
 
     [Fact]
-    public void Job8_TouchButtons_PickCountersShockerAxeHandArrowsHeld()
+    public void TouchButtons_PickCountersShockerAxeHandArrowsHeld()
     {
         DefenceUI one = Add<DefenceUI>();
         DefenceUiTwo two = Add<DefenceUiTwo>();
@@ -149,7 +149,7 @@ public class LevelTests : GameTest
     }
 
     [Fact]
-    public void Job9_Flashlight_HiddenAtHospitalStart_PickedUp_ToggledByButton()
+    public void Flashlight_HiddenAtHospitalStart_PickedUp_ToggledByButton()
     {
         HospitalHistoryTarget target = Add<HospitalHistoryTarget>();
         target.FonarIcon = Obj("FonarIcon");
@@ -174,7 +174,7 @@ public class LevelTests : GameTest
     }
 
     [Fact]
-    public void Job10_PlayerHurtWhileAttacked_DeathTextForItsSeconds()
+    public void PlayerHurtWhileAttacked_DeathTextForItsSeconds()
     {
         DogT1 dog = Add<DogT1>("Dog", 17.69f, 0, -57.82f);
         dog.Player = Player;
@@ -202,7 +202,7 @@ public class LevelTests : GameTest
     }
 
     [Fact]
-    public void Job11_PickUp_CardByHandButton()
+    public void PickUp_CardByHandButton()
     {
         DefenceUI buttons = Add<DefenceUI>();
         Document card = Add<Document>("Card", 0, 0, 10);
@@ -266,7 +266,7 @@ public class LevelTests : GameTest
     }
 
     [Fact]
-    public void Job12_LockedDoor_MessageWithoutKey_OpensWithKeyAfterPlayerLeaves()
+    public void LockedDoor_MessageWithoutKey_OpensWithKeyAfterPlayerLeaves()
     {
         Door2Hospital door = Add<Door2Hospital>();
         Door2Hospital turned = Add<Door2Hospital>();
@@ -363,7 +363,7 @@ public class LevelTests : GameTest
     }
 
     [Fact]
-    public void Job13_Power_MainSwitchThenGrateSwitch_OpensGrate()
+    public void Power_MainSwitchThenGrateSwitch_OpensGrate()
     {
         ButTmain main = Placed<ButTmain>(0, 0, 1);
         ButTm1 switch1 = Placed<ButTm1>(0, 0, 2);

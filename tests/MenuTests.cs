@@ -31,7 +31,7 @@ public class MenuTests : GameTest
     }
 
     [Fact]
-    public void Job1_MainMenu_NewGameContinueExit_SaveCreatedThenRead()
+    public void MainMenu_NewGameContinueExit_SaveCreatedThenRead()
     {
         UI_mainmenu menu = MainMenu();
         Assert.Equal("PreHospital", Saved("Key1"));
@@ -102,7 +102,7 @@ public class MenuTests : GameTest
     }
 
     [Fact]
-    public void Job2_Settings_ShowHideSensitivitySavedBackToMenu()
+    public void Settings_ShowHideSensitivitySavedBackToMenu()
     {
         UIsetups setups = Settings();
         Assert.False(setups.BlackScreenSetup.activeSelf);
@@ -143,7 +143,7 @@ public class MenuTests : GameTest
     }
 
     [Fact]
-    public void Job3_Texts_RussianForRussianSystem_EnglishOtherwise()
+    public void Texts_RussianForRussianSystem_EnglishOtherwise()
     {
         Assert.Equal("Continue", VariblesGlobalText.ui_1);
         System.Globalization.CultureInfo.CurrentUICulture = System.Globalization.CultureInfo.GetCultureInfo("ru-RU");
@@ -171,7 +171,7 @@ public class MenuTests : GameTest
     }
 
     [Fact]
-    public void Job4_Loading_RatePromptAfter7Seconds_ThenRateScene()
+    public void Loading_RatePromptAfter7Seconds_ThenRateScene()
     {
         LoadingS loading = Loading("PreParking");
         Seconds(6.9f);
@@ -215,7 +215,7 @@ public class MenuTests : GameTest
     }
 
     [Fact]
-    public void Job5_Interlude_SavesShowsText_AdAfter15Seconds_NextLevelOnClose()
+    public void Interlude_SavesShowsText_AdAfter15Seconds_NextLevelOnClose()
     {
         VariblesGlobal.DataSensitivity = "0.8";
         PreParking pre = Interlude<PreParking>();

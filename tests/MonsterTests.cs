@@ -26,7 +26,7 @@ public class MonsterTests : GameTest
     }
 
     [Fact]
-    public void Job14_Monster_ChasesAttacks_TapFightWon()
+    public void Monster_ChasesAttacks_TapFightWon()
     {
         mrwhoparking monster = Placed<mrwhoparking>(0, 0, 5);
         DefenceUI buttons = Add<DefenceUI>();

@@ -22,7 +22,7 @@ public class SceneryTests : GameTest
     }
 
     [Fact]
-    public void Job15_Scare_StartsTheMonster_ThrowsTheDoor_GlitchesTheCameraFor5Seconds()
+    public void Scare_StartsTheMonster_ThrowsTheDoor_GlitchesTheCameraFor5Seconds()
     {
         Trigger1 trigger = Placed<Trigger1>();
         WithBody(trigger.DoorZombie);
@@ -239,7 +239,7 @@ public class SceneryTests : GameTest
     }
 
     [Fact]
-    public void Job16_Ambient_FogFlickers()
+    public void Ambient_FogFlickers()
     {
         RenderSettings.fog = true;
         Add<fog>();
