@@ -7,7 +7,7 @@ public class MoveScriptYEY : MonoBehaviour {
 
 	public Camera cam;
 	private float cMove;
-	private float cMoveV = 1f;
+	private float cMoveV;
 	private float cX;
 	private float cY;
 	private float cZ;

@@ -143,18 +143,16 @@ public class UI_admob : MonoBehaviour
 		if (interstitial.IsLoaded()) 
 		{
 			interstitial.Show();
-			// Showing uses up this interstitial, so a fresh one is built and loaded for the next
-			// interlude. The one on screen keeps its own OnAdClosed subscription, so its close
-			// still sets ShowADSclosed.
-			RequestInterstitial();
 		}
 		else
 		{
 			// With no ad loaded, report it as closed at once so the waiting interlude still moves
-			// on instead of waiting forever, and ask again for the next interlude.
+			// on instead of waiting forever.
 			VariblesGlobal.ShowADSclosed = true;
-			RequestInterstitial();
 		}
+		// Either way a fresh interstitial is built and loaded for the next interlude. One on
+		// screen keeps its own OnAdClosed subscription, so its close still sets ShowADSclosed.
+		RequestInterstitial();
 	}
     }
 
